@@ -110,6 +110,15 @@ public class AITrafficMoveSelf : MonoBehaviour
     {
         textScore.SetActive(true);
     }
+    /// <summary>
+    /// Ends power-up 1, invoked 10 s after its pickup: the three effects go off again.
+    /// </summary>
+    void SpeedUpValueChange()
+    {
+        PowerUp1_Effects[0].SetActive(false);
+        PowerUp1_Effects[1].SetActive(false);
+        PowerUp1_Effects[2].SetActive(false);
+    }
     void OnTriggerEnter(Collider other)
     {
         // PowerUp1 expects at least three entries in PowerUp1_Effects; fewer throws

@@ -37,7 +37,7 @@ public class GameController : MonoBehaviour
         // from the loadtimer branch.
         if (loadtimer)
         {
-
+            TimeCounter();
         }
         else
         {
@@ -85,6 +85,7 @@ public class GameController : MonoBehaviour
 
     public void GoToMenu()
     {
+        AudioListener.pause = false;
         Application.LoadLevel("Loading");
     }
 
@@ -126,6 +127,7 @@ public class GameController : MonoBehaviour
 
     public void LoadLevelPause()
     {
+        AudioListener.pause = false;
         pausePanel.SetActive(false);
         Application.LoadLevel(Application.loadedLevel);
     }

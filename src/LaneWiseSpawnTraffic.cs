@@ -41,8 +41,6 @@ public class LaneWiseSpawnTraffic : MonoBehaviour
         NoOfVehiclesOnRoad = 0;
         speed = 0;
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
-        // InvokeRepeating plus the Invoke at the end of VehivleInstantiate starts another schedule
-        // on every call, so spawn calls multiply over time.
         InvokeRepeating("VehivleInstantiate", Spawningtime, Spawningtime);
     }
 
@@ -89,8 +87,6 @@ public class LaneWiseSpawnTraffic : MonoBehaviour
             // Each batch adds four; DestroyTraffic subtracts one per removed car.
             NoOfVehiclesOnRoad = NoOfVehiclesOnRoad + 4;
         }
-
-        Invoke("VehivleInstantiate", Spawningtime);
     }
 
     public void Hidden(bool isHidden, int i)
