@@ -27,6 +27,8 @@ public class DestroyTraffic : MonoBehaviour {
         {
             print(" Destroy Traffic Working");
             Destroy(this.gameObject);
+            // Destroy waits for the frame's end; disabled, no later physics step counts this car again.
+            this.enabled = false;
             // Keeps the spawner's shared counter in step, making room under its TotalTraffic cap.
             LaneWiseSpawnTraffic.NoOfVehiclesOnRoad--;
         }
