@@ -19,7 +19,7 @@ public class MenuScript : MonoBehaviour
 
     bool breath;
     public Image timecicrleimage;
-    float temp;
+    float drainPerFrame;
     public Animator anim;
     bool open = false;
     public void Awake()
@@ -35,7 +35,7 @@ public class MenuScript : MonoBehaviour
         {
             AdsManager.Instance.HideBanner();
         }
-        temp = 0.009f;
+        drainPerFrame = 0.009f;
     }
     void Update()
     {
@@ -53,7 +53,7 @@ public class MenuScript : MonoBehaviour
         {
             if (timecicrleimage.GetComponent<Image>().fillAmount != 0)
             {
-                timecicrleimage.GetComponent<Image>().fillAmount = timecicrleimage.GetComponent<Image>().fillAmount - temp;
+                timecicrleimage.GetComponent<Image>().fillAmount = timecicrleimage.GetComponent<Image>().fillAmount - drainPerFrame;
             }
             // Float subtraction seldom lands exactly on 0; below 0 Image clamps fillAmount to 0,
             // so this test then passes.
